@@ -1,0 +1,32 @@
+using VeltaRa.Local;
+using Android.Graphics;
+
+using Syncfusion.SfDataGrid;
+
+using Xamarin.Essentials;
+
+namespace VeltaRa
+{
+    public static class Common
+    {
+        #region GetReadingSessionText
+        /// <summary>
+        /// The "#,#" format groups thousands and prints zero as an empty string, e.g. 1234 gives
+        /// "1,234 mm" and 0 gives " mm".
+        /// </summary>
+        public static string GetLengthText(int fromValue, string unitStr)
+        {
+            var str = string.Format("{0} {1}", fromValue.ToString("#,#"), unitStr);
+            return str;
+        }
+        /// <summary>
+        /// Seconds always show two decimals, e.g. 3 and 7.5m give "3m 7.50s".
+        /// </summary>
+        public static string GetDurationText(int minutes, decimal seconds)
+        {
+            var str = string.Format("{0}m {1}s", minutes.ToString(), seconds.ToString("0.00"));
+            return str;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+#pragma warning disable 1591
+
+namespace VeltaRa {
+	/// <summary>
+	/// Auto-generated class to mirror resources that are API-dependent
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "12.2.4.160")]
+	public partial class Resource {
+		
+		public partial class Style {
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591
