@@ -16,7 +16,7 @@ namespace VeltaRa
     public class BaseActivity : Activity
     {
         #region Variables
-        public int MenuResourceID { get; set; } = Resource.Menu.menu_default;
+        public int MenuResourceID { get; set; } = Resource.Menu.no_menu;
         private InputMethodManager InputManager;
         #endregion
 

@@ -1,7 +1,6 @@
 using VeltaRa.Local;
 using Android.Graphics;
 
-using Syncfusion.SfDataGrid;
 
 using Xamarin.Essentials;
 

@@ -18,7 +18,7 @@ namespace VeltaRa
         /// </summary>
         public static View ListItem_Session(LayoutInflater inflater, VeltaRa.Local.TSession session)
         {
-            View view = inflater.Inflate(Resource.Layout.template_list_item_session, null);
+            View view = inflater.Inflate(Resource.Layout.listitem_session, null);
             var tVTitleType = view.FindViewById<TextView>(Resource.Id.textView_SessionDate);
             var tVInfo01 = view.FindViewById<TextView>(Resource.Id.textView_ClientName);
             var tVInfo02 = view.FindViewById<TextView>(Resource.Id.textView_SiteName);
@@ -32,14 +32,14 @@ namespace VeltaRa
             tVInfo03.Text = session.SesstionTypeString;
 
 
-            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutTag);
+            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             var linearLayoutListItemBackground = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutListItemBackground);
 
             linearLayoutTag.Tag = session.SessionID;
 
             // Piezo rows are light green and drain rows light orange; other session types keep the
             // template background.
-            if (session.ESessionType == eSessionType.Piezo)
+            if (session.ESessionType == eSessionType.Piezometer)
             {
                 linearLayoutListItemBackground.SetBackgroundColor(Colours.ColorLightGreen);
             }
@@ -53,7 +53,7 @@ namespace VeltaRa
 
         public static View ListItem_ReadingPiezo(LayoutInflater inflater, VeltaRa.Local.TReadingPiezo readingPiezo)
         {
-            View view = inflater.Inflate(Resource.Layout.template_list_item_readingpiezo, null);
+            View view = inflater.Inflate(Resource.Layout.listitem_readingpiezo, null);
             var tVTitleType = view.FindViewById<TextView>(Resource.Id.textView_PiezoNumber);
             var tVInfo01 = view.FindViewById<TextView>(Resource.Id.textView_TotalLength);
             var tVInfo02 = view.FindViewById<TextView>(Resource.Id.textView_DepthToWater);
@@ -66,14 +66,14 @@ namespace VeltaRa
             tVInfo03.Text = @"HAS: " + Common.GetLengthText(readingPiezo.HeightAboveSlime, "mm");
 
 
-            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutTag);
+            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             linearLayoutTag.Tag = readingPiezo.ReadingPiezoID;
 
             return view;
         }
         public static View ListItem_ReadingDrain(LayoutInflater inflater, VeltaRa.Local.TReadingDrain readingDrain)
         {
-            View view = inflater.Inflate(Resource.Layout.template_list_item_readingdrain, null);
+            View view = inflater.Inflate(Resource.Layout.listitem_readingdrain, null);
             var tVTitleType = view.FindViewById<TextView>(Resource.Id.textView_DrainNumber);
             var tVInfo01 = view.FindViewById<TextView>(Resource.Id.textView_Duration);
 
@@ -82,14 +82,14 @@ namespace VeltaRa
             // 15.00s".
             tVInfo01.Text = @"D: " + Common.GetDurationText(readingDrain.DurationM, readingDrain.DurationS);
 
-            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutTag);
+            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             linearLayoutTag.Tag = readingDrain.ReadingDrainID;
 
             return view;
         }
         public static View ListItem_ReadingFreeboard(LayoutInflater inflater, VeltaRa.Local.TReadingFreeboard readingFreeboard)
         {
-            View view = inflater.Inflate(Resource.Layout.template_list_item_readingfreeboard, null);
+            View view = inflater.Inflate(Resource.Layout.listitem_readingfreeboard, null);
             var tVTitleType = view.FindViewById<TextView>(Resource.Id.textView_FreeboardNumber);
             var tVInfo01 = view.FindViewById<TextView>(Resource.Id.textView_Elevations);
 
@@ -97,7 +97,7 @@ namespace VeltaRa
             // Each elevation is shown to two decimals, e.g. "D: 12.50 B: 10.00 P: 9.75".
             tVInfo01.Text = string.Format(@"D: {0} B: {1} P: {2}", readingFreeboard.ElevationDaywall.ToString("0.00"), readingFreeboard.ElevationBasin.ToString("0.00"), readingFreeboard.ElevationPenstock.ToString("0.00"));
             
-            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutTag);
+            var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             linearLayoutTag.Tag = readingFreeboard.ReadingFreeboardID;
 
             return view;

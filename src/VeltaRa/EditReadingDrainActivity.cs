@@ -46,11 +46,11 @@ namespace VeltaRa
 
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
-            SetContentView(Resource.Layout.edit_readingdrain);
+            SetContentView(Resource.Layout.activity_editreadingdrain);
 
-            BaseInit(Resource.Menu.menu_back, "Edit Reading (Drain)");
+            BaseInit(Resource.Menu.menu_reading, "Edit Reading (Drain)");
 
-            linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayoutTag);
+            linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             editText_DrainNumber = FindViewById<EditText>(Resource.Id.editText_DrainNumber);
             editText_DurationM = FindViewById<EditText>(Resource.Id.editText_DurationM);
             editText_DurationS = FindViewById<EditText>(Resource.Id.editText_DurationS);
@@ -164,7 +164,7 @@ namespace VeltaRa
         {
             switch (item.ItemId)
             {
-                case Resource.Id.delete:
+                case Resource.Id.menu_delete:
                     ConfirmDelete();
                     break;
             }

@@ -50,11 +50,11 @@ namespace VeltaRa
 
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
-            SetContentView(Resource.Layout.edit_readingfreeboard);
+            SetContentView(Resource.Layout.activity_editreadingfreeboard);
 
-            BaseInit(Resource.Menu.menu_back, "Edit Reading (Freeboard)");
+            BaseInit(Resource.Menu.menu_reading, "Edit Reading (Freeboard)");
 
-            linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayoutTag);
+            linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             editText_FreeboardNumber = FindViewById<EditText>(Resource.Id.editText_FreeboardNumber);
             editText_ElevationDaywall = FindViewById<EditText>(Resource.Id.editText_ElevationDaywall);
             editText_ElevationBasin = FindViewById<EditText>(Resource.Id.editText_ElevationBasin);
@@ -177,7 +177,7 @@ namespace VeltaRa
         {
             switch (item.ItemId)
             {
-                case Resource.Id.delete:
+                case Resource.Id.menu_delete:
                     ConfirmDelete();
                     break;
             }

@@ -36,11 +36,11 @@ namespace VeltaRa
             base.OnCreate(savedInstanceState);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
-            SetContentView(Resource.Layout.layout_readingpiezonew);
+            SetContentView(Resource.Layout.activity_newreadingpiezo);
             BaseInit(2131492864, "Edit Reading (Piezo)");
 
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
-            editText_PiezoNumber = FindViewById<EditText>(Resource.Id.editText_PizeoNumber);
+            editText_PiezoNumber = FindViewById<EditText>(Resource.Id.editText_PiezoNumber);
             editText_DepthToWater = FindViewById<EditText>(Resource.Id.editText_DepthToWater);
             editText_HeightAboveSlime = FindViewById<EditText>(Resource.Id.editText_HeightAboveSlime);
             editText_TotalLength = FindViewById<EditText>(Resource.Id.editText_TotalLength);

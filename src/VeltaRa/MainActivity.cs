@@ -37,10 +37,10 @@ namespace VeltaRa
 
             SetContentView(Resource.Layout.activity_main);
 
-            BaseInit(Resource.Menu.menu_default, "Home");
+            BaseInit(Resource.Menu.no_menu, "Home");
 
-            buttonReadingSessions = FindViewById<Button>(Resource.Id.buttonReadingSessions);
-            buttonNewReadingSession = FindViewById<Button>(Resource.Id.buttonNewReadingSession);
+            buttonReadingSessions = FindViewById<Button>(Resource.Id.buttonSessions);
+            buttonNewReadingSession = FindViewById<Button>(Resource.Id.buttonNewSession);
             textView_Location = FindViewById<TextView>(Resource.Id.textView_Location);
 
             buttonReadingSessions.Click += ButtonReadingSessions_Click;

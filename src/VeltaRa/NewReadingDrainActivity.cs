@@ -36,7 +36,7 @@ namespace VeltaRa
             base.OnCreate(savedInstanceState);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
-            SetContentView(Resource.Layout.layout_readingdrainnew);
+            SetContentView(Resource.Layout.activity_newreadingdrain);
             BaseInit(2131492866, "New Reading (Drain)");
 
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);

@@ -37,7 +37,7 @@ namespace VeltaRa
             base.OnCreate(savedInstanceState);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
-            SetContentView(Resource.Layout.layout_readingfreeboardnew);
+            SetContentView(Resource.Layout.activity_newreadingfreeboard);
             BaseInit(2131492866, "New Reading (Freeboard)");
 
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);

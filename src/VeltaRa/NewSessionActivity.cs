@@ -26,13 +26,13 @@ namespace VeltaRa
         {
             base.OnCreate(savedInstanceState);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
-            SetContentView(Resource.Layout.layout_NewSession);
-            BaseInit(Resource.Drawable.ic_back, "New Session");
+            SetContentView(Resource.Layout.activity_newsession);
+            BaseInit(Resource.Menu.no_menu, "New Session");
 
             //Find Views
-            radioButton_Piezometer = FindViewById<RadioButton>(Resource.Id.radiobutton_Piezometer);
-            radioButton_Drain = FindViewById<RadioButton>(Resource.Id.radiobutton_Drain);
-            radioButton_Freeboard = FindViewById<RadioButton>(Resource.Id.radiobutton_Freeboard);
+            radioButton_Piezometer = FindViewById<RadioButton>(Resource.Id.radioButton_Piezometer);
+            radioButton_Drain = FindViewById<RadioButton>(Resource.Id.radioButton_Drain);
+            radioButton_Freeboard = FindViewById<RadioButton>(Resource.Id.radioButton_Freeboard);
             editText_ClientName = FindViewById<EditText>(Resource.Id.editText_ClientName);
             editText_SiteName = FindViewById<EditText>(Resource.Id.editText_SiteName);
 

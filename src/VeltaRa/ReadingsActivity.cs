@@ -29,10 +29,10 @@ namespace VeltaRa
         {
             base.OnCreate(savedInstanceState);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
-            SetContentView(Resource.Layout.layout_Readings);
-            BaseInit(Resource.Drawable.ic_back, "Session Readings");
+            SetContentView(Resource.Layout.activity_readings);
+            BaseInit(Resource.Menu.menu_session, "Session Readings");
 
-            buttonNewReading = FindViewById<Button>(Resource.Id.button_NewReading);
+            buttonNewReading = FindViewById<Button>(Resource.Id.buttonNewReading);
             buttonNewReading.Click += ButtonNewReading_Click;
             linearLayout_Body = FindViewById<LinearLayout>(Resource.Id.linearLayout_Body);
             linearLayout_Readings = FindViewById<LinearLayout>(Resource.Id.linearLayout_Readings);
@@ -158,15 +158,15 @@ namespace VeltaRa
         {
             switch (item.ItemId)
             {
-                case Resource.Id.action_EditSession:
+                case Resource.Id.menu_edit:
                     Intent intent = new Intent(this, typeof(EditSessionActivity));
                     intent.PutExtra("SessionID", session.SessionID);
                     StartActivity(intent);
                     break;
-                case Resource.Id.action_UploadSession:
+                case Resource.Id.menu_upload:
                     ConfirmUpload();
                     break;
-                case Resource.Id.action_DeleteSession:
+                case Resource.Id.menu_delete:
                     ConfirmDelete();
                     break;
             }

@@ -125,6 +125,7 @@ namespace VeltaRa {
             public const int linearLayout_Readings = 2131230839;
             public const int linearLayout_Sessions = 2131230840;
             public const int linearLayout_Uploading = 2131230841;
+            public const int linearLayoutListItemBackground = 2131230979;
             public const int listMode = 2131230842;
             public const int list_item = 2131230843;
             public const int masked = 2131230844;

@@ -4,7 +4,6 @@ namespace VeltaRa {
 	/// <summary>
 	/// Auto-generated class to mirror resources that are API-dependent
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "12.2.4.160")]
 	public partial class Resource {
 		
 		public partial class Style {

@@ -20,11 +20,11 @@ namespace VeltaRa
         {
             base.OnCreate(savedInstanceState);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
-            SetContentView(Resource.Layout.layout_Sessions);
-            BaseInit(Resource.Drawable.ic_back, "Sessions");
+            SetContentView(Resource.Layout.activity_sessions);
+            BaseInit(Resource.Menu.no_menu, "Sessions");
 
             linearLayout_Sessions = FindViewById<LinearLayout>(Resource.Id.linearLayout_Sessions);
-            buttonNewReadingSession = FindViewById<Button>(Resource.Id.button_NewSession);
+            buttonNewReadingSession = FindViewById<Button>(Resource.Id.buttonNewSession);
             buttonNewReadingSession.Click += ButtonNewReadingSession_Click;
             LoadSessions();
         }
