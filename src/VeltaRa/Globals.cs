@@ -62,7 +62,7 @@ namespace VeltaRa
     {
         #region WCFMobile Settings
         public static EndpointAddress HttpEndpoint = new EndpointAddress("http://www.readings-host.example//service/wcfmobile.svc");
-        public static EndpointAddress HttpsEndpoint = new EndpointAddress("https://www.readings-host.example//service/wcfmobile.svc");
+        public static EndpointAddress HttpsEndpoint = new EndpointAddress(Environment.GetEnvironmentVariable("VELTARA_HTTPS_ENDPOINT") ?? "https://www.readings-host.example//service/wcfmobile.svc");
 
         public static BasicHttpBinding CreateBasicHttpBinding()
         {

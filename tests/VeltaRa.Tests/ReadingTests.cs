@@ -7,19 +7,19 @@ namespace VeltaRa.Tests
 {
     public class ReadingTests
     {
-        static readonly Dictionary<string, (string Form, string Table, string Number, string[] Fill)> types = new()
+        internal static readonly Dictionary<string, (string Form, string Table, string Number, string[] Fill)> types = new()
         {
             ["Piezometer"] = ("Piezo", "ReadingPiezo", "editText_PiezoNumber", new[] { "type editText_PiezoNumber P-7", "type editText_TotalLength 12345", "type editText_DepthToWater 2500", "type editText_HeightAboveSlime 300" }),
             ["Drain"] = ("Drain", "ReadingDrain", "editText_DrainNumber", new[] { "type editText_DrainNumber D-1", "type editText_DurationM 2", "type editText_DurationS 15.5" }),
             ["Freeboard"] = ("Freeboard", "ReadingFreeboard", "editText_FreeboardNumber", new[] { "type editText_FreeboardNumber F-3", "type editText_ElevationDaywall 12.5", "type editText_ElevationBasin 10", "type editText_ElevationPenstock 9.75" }),
         };
 
-        static T Query<T>(string sql) { using var db = LocalDB.GetNewDB(); return db.ExecuteScalar<T>(sql); }
+        internal static T Query<T>(string sql) { using var db = LocalDB.GetNewDB(); return db.ExecuteScalar<T>(sql); }
 
         /// <summary>
         /// A new session of that type with one reading saved through the New Reading form.
         /// </summary>
-        static Phone WithReading(string type)
+        internal static Phone WithReading(string type)
         {
             var phone = new Phone();
             phone.NewSession("Acme", "Pit 4", type);
