@@ -101,16 +101,13 @@ namespace Android.App
         public (string Label, EventHandler<DialogClickEventArgs> Handler) Negative { get; private set; }
 
         /// <summary>
-        /// Device side: a tap on the button with that label; false when there is none.
+        /// Device side: a tap on the button with that label, the positive one else the negative.
         /// </summary>
-        public bool Press(string label)
+        public void Press(string label)
         {
-            var button = Positive.Label == label ? (Which: -1, Positive.Handler) : Negative.Label == label ? (Which: -2, Negative.Handler) : (Which: 0, Handler: null);
-            if (button.Which == 0)
-                return false;
+            var positive = label == Positive.Label;
             Dismiss();
-            button.Handler?.Invoke(this, new DialogClickEventArgs(button.Which));
-            return true;
+            (positive ? Positive : Negative).Handler?.Invoke(this, new DialogClickEventArgs(positive ? -1 : -2));
         }
 
         public class Builder

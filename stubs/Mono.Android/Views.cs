@@ -89,21 +89,28 @@ namespace Android.Views
             var type = typeof(View).Assembly.GetType("Android.Widget." + element.Name.LocalName) ?? typeof(View).Assembly.GetType("Android.Views." + element.Name.LocalName)
                 ?? throw new InvalidOperationException("Binary XML: Error inflating class " + element.Name.LocalName);
             var view = (View)Activator.CreateInstance(type);
-            var id = (string)element.Attribute(android + "id");
-            if (id != null)
-                view.Id = ResourceTable.Number(context, "Id", id.Substring(id.IndexOf('/') + 1));
+            view.Id = Id(context, element);
             if (view is Android.Widget.TextView text)
             {
-                text.Text = (string)element.Attribute(android + "text");
-                text.Hint = (string)element.Attribute(android + "hint");
+                text.Text = Attribute(element, "text");
+                text.Hint = Attribute(element, "hint");
             }
-            view.Visibility = (string)element.Attribute(android + "visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => ViewStates.Visible };
+            view.Visibility = Attribute(element, "visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => ViewStates.Visible };
             foreach (var child in element.Elements())
                 ((ViewGroup)view).AddView(Build(child));
             return view;
         }
 
         internal static string Attribute(XElement element, string name) => (string)element.Attribute(android + name);
+
+        /// <summary>
+        /// The number of Resource.Id.NAME for android:id="@+id/NAME", 0 when there is none.
+        /// </summary>
+        internal static int Id(Context context, XElement element)
+        {
+            var id = Attribute(element, "id");
+            return id == null ? 0 : ResourceTable.Number(context, "Id", id.Substring(id.IndexOf('/') + 1));
+        }
     }
 
     public class MenuInflater
@@ -118,10 +125,7 @@ namespace Android.Views
         public void Inflate(int menuRes, IMenu menu)
         {
             foreach (var item in ResourceTable.Xml(context, "Menu", menuRes).Elements("item"))
-            {
-                var id = LayoutInflater.Attribute(item, "id");
-                menu.Add(0, ResourceTable.Number(context, "Id", id.Substring(id.IndexOf('/') + 1)), 0, LayoutInflater.Attribute(item, "title"));
-            }
+                menu.Add(0, LayoutInflater.Id(context, item), 0, LayoutInflater.Attribute(item, "title"));
         }
     }
 

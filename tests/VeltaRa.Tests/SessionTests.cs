@@ -34,7 +34,7 @@ namespace VeltaRa.Tests
             var screen = phone.Do("tap buttonNewSession", "type editText_SiteName Pit 4", "tap button_Save");
             Assert.Contains("toast: Client Name Required", screen);
             Assert.Contains("EditText editText_ClientName: hint \"Client Name\" hint-colour #FF4500", screen);
-            screen = phone.Do("type editText_ClientName Acme", "type editText_SiteName  ", "tap button_Save");
+            screen = phone.Do("type editText_ClientName Acme", "type editText_SiteName", "tap button_Save");
             Assert.Contains("toast: Site Name Required", screen);
             Assert.StartsWith("== New Session ==", screen);
             Assert.Equal(0, Sessions());
