@@ -151,7 +151,7 @@ namespace AndroidDevice
             foreach (var (view, depth) in Visible())
                 screen.Append(' ', 2 * depth).Append(Line(view)).Append('\n');
             if (device.Dialog is AlertDialog alert)
-                screen.Append($"dialog: {alert.Title}: {alert.Message}").Append(alert.Positive.Label != null ? $" [{alert.Positive.Label}]" : "").Append(alert.Negative.Label != null ? $" [{alert.Negative.Label}]" : "").Append('\n');
+                screen.Append($"dialog: {alert.Title}: {alert.Message}").AppendJoin("", new[] { alert.Positive.Label, alert.Negative.Label }.Where(l => l != null).Select(l => $" [{l}]")).Append('\n');
             if (device.Dialog is DatePickerDialog picker)
                 screen.Append($"date picker: {picker.Date:yyyy-MM-dd}\n");
             foreach (var toast in device.Toasts)

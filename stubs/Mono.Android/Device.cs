@@ -15,7 +15,7 @@ namespace Android.Host
     public class Device
     {
         readonly List<Activity> stack = new List<Activity>();
-        readonly List<Action> pending = new List<Action>();
+        readonly Queue<Action> pending = new Queue<Action>();
         readonly UiContext uiContext = new UiContext();
 
         public Device()
@@ -43,7 +43,7 @@ namespace Android.Host
 
         public void Launch(Type activity) => Run(() => Start(new Intent(null, activity)));
 
-        internal void Start(Intent intent) => pending.Add(() =>
+        internal void Start(Intent intent) => pending.Enqueue(() =>
         {
             var activity = (Activity)Activator.CreateInstance(intent.Component);
             activity.Intent = intent;
@@ -51,7 +51,7 @@ namespace Android.Host
             activity.Create();
         });
 
-        internal void Finish(Activity activity) => pending.Add(() => stack.Remove(activity));
+        internal void Finish(Activity activity) => pending.Enqueue(() => stack.Remove(activity));
 
         /// <summary>
         /// Runs app code on the UI thread, then what it posted there, until no operation it
@@ -95,9 +95,7 @@ namespace Android.Host
             {
                 if (pending.Count > 0)
                 {
-                    var next = pending[0];
-                    pending.RemoveAt(0);
-                    next();
+                    pending.Dequeue()();
                 }
                 else
                 {

@@ -28,6 +28,15 @@ namespace VeltaRa.Tests
         public string Database { get; }
         public string Screen { get; private set; }
 
+        /// <summary>
+        /// One value from the app's database.
+        /// </summary>
+        public static T Query<T>(string sql)
+        {
+            using var db = LocalDB.GetNewDB();
+            return db.ExecuteScalar<T>(sql);
+        }
+
         public string Do(params string[] commands)
         {
             foreach (var command in commands)

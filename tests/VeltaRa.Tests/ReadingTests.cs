@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using VeltaRa.Local;
 using Xunit;
 
 namespace VeltaRa.Tests
@@ -13,8 +12,6 @@ namespace VeltaRa.Tests
             ["Drain"] = ("Drain", "ReadingDrain", "editText_DrainNumber", new[] { "type editText_DrainNumber D-1", "type editText_DurationM 2", "type editText_DurationS 15.5" }),
             ["Freeboard"] = ("Freeboard", "ReadingFreeboard", "editText_FreeboardNumber", new[] { "type editText_FreeboardNumber F-3", "type editText_ElevationDaywall 12.5", "type editText_ElevationBasin 10", "type editText_ElevationPenstock 9.75" }),
         };
-
-        internal static T Query<T>(string sql) { using var db = LocalDB.GetNewDB(); return db.ExecuteScalar<T>(sql); }
 
         /// <summary>
         /// A new session of that type with one reading saved through the New Reading form.
@@ -40,14 +37,14 @@ namespace VeltaRa.Tests
             var screen = phone.Do("tap buttonNewReading", "tap button_Save");
             Assert.StartsWith($"== New Reading ({types[type].Form}) ==", screen);
             Assert.Contains("toast: " + required, screen);
-            Assert.Equal(0, Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
 
             screen = phone.Do(types[type].Fill);
             screen = phone.Do("tap button_Save");
             Assert.StartsWith("== Session Readings ==", screen);
             Assert.All(listed.Split('|'), text => Assert.Contains(text, screen));
-            Assert.Equal(-26.2041, Query<double>("SELECT Latitude FROM " + types[type].Table));
-            Assert.Equal(28.0473, Query<double>("SELECT Longitude FROM " + types[type].Table));
+            Assert.Equal(-26.2041, Phone.Query<double>("SELECT Latitude FROM " + types[type].Table));
+            Assert.Equal(28.0473, Phone.Query<double>("SELECT Longitude FROM " + types[type].Table));
 
             screen = phone.Do("tap buttonNewReading", types[type].Fill[0].Replace("-", "-9"), "tap button_Save");
             Assert.All(blanks.Split('|'), text => Assert.Contains(text, screen));
@@ -81,13 +78,13 @@ namespace VeltaRa.Tests
             Assert.Contains("dialog: Confirm Delete: Are you sure you want to DELETE this reading? [Delete] [Cancel]", screen);
             screen = phone.Do("press Cancel");
             Assert.Contains("toast: Delete Cancelled!", screen);
-            Assert.Equal(1, Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
+            Assert.Equal(1, Phone.Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
 
             screen = phone.Do("menu menu_delete", "press Delete");
             Assert.StartsWith("== Session Readings ==", screen);
             Assert.Contains("toast: Deleted!", screen);
             Assert.DoesNotContain(listed.Split('|')[0], screen);
-            Assert.Equal(0, Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
         }
 
         [Fact]
@@ -124,8 +121,8 @@ namespace VeltaRa.Tests
             Assert.StartsWith("== Sessions ==", screen);
             Assert.Contains("toast: Deleted!", screen);
             Assert.DoesNotContain("Acme", screen);
-            Assert.Equal(0, Query<int>("SELECT COUNT(*) FROM Session"));
-            Assert.Equal(0, Query<int>("SELECT COUNT(*) FROM ReadingDrain"));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM Session"));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM ReadingDrain"));
         }
     }
 }

@@ -1,13 +1,9 @@
-using System.Linq;
-using VeltaRa.Local;
 using Xunit;
 
 namespace VeltaRa.Tests
 {
     public class SessionTests
     {
-        static int Sessions() { using var db = LocalDB.GetNewDB(); return db.Table<TSession>().Count(); }
-
         [Fact]
         public void HomeShowsTheButtonsAndThePosition()
         {
@@ -37,7 +33,7 @@ namespace VeltaRa.Tests
             screen = phone.Do("type editText_ClientName Acme", "type editText_SiteName", "tap button_Save");
             Assert.Contains("toast: Site Name Required", screen);
             Assert.StartsWith("== New Session ==", screen);
-            Assert.Equal(0, Sessions());
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM Session"));
         }
 
         [Fact]
@@ -47,7 +43,7 @@ namespace VeltaRa.Tests
             Assert.StartsWith("== Session Readings ==", screen);
             Assert.Contains("LinearLayout linearLayoutListItemBackground background #FFC90E", screen);
             Assert.Contains("TextView textView_SessionDate: \"30 Nov 2026\"\n            TextView textView_ClientName: \"Acme\"\n            TextView textView_SiteName: \"Pit 4\"\n            TextView textView_SessionType: \"Drain\"", screen);
-            Assert.Equal(1, Sessions());
+            Assert.Equal(1, Phone.Query<int>("SELECT COUNT(*) FROM Session"));
         }
 
         [Fact]

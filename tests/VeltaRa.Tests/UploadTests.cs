@@ -48,13 +48,17 @@ namespace VeltaRa.Tests
             var screen = phone.Do("menu menu_upload", "press Upload");
             Assert.StartsWith("== Home ==", screen);
             Assert.Contains("toast: Uploaded...", screen);
-            Assert.Equal(0, ReadingTests.Query<int>("SELECT COUNT(*) FROM Session"));
-            Assert.Equal(0, ReadingTests.Query<int>("SELECT COUNT(*) FROM " + ReadingTests.types[type].Table));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM Session"));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM " + ReadingTests.types[type].Table));
 
             var session = Assert.Single(service.Sessions).Value;
             Assert.Equal(new[] { "Acme", "Pit 4", sessionType, "2026-11-30T00:00:00" }, new[] { "clientName", "siteName", "sessionType", "sessionDate" }.Select(k => session.Values[k]));
             var values = Assert.Single(session.Readings).Value;
-            Assert.All((reading + "|latitude=-26.2041|longitude=28.0473").Split('|'), pair => Assert.Equal(pair, pair.Split('=')[0] + "=" + values[pair.Split('=')[0]]));
+            Assert.All((reading + "|latitude=-26.2041|longitude=28.0473").Split('|'), pair =>
+            {
+                var key = pair.Split('=')[0];
+                Assert.Equal(pair, key + "=" + values[key]);
+            });
             await app.StopAsync();
         }
 
@@ -67,8 +71,8 @@ namespace VeltaRa.Tests
             Assert.Contains("toast: Upload failed...", screen);
             Assert.Contains("Button buttonNewReading: \"New Reading\"", screen);
             Assert.DoesNotContain("Uploading...", screen);
-            Assert.Equal(1, ReadingTests.Query<int>("SELECT COUNT(*) FROM Session"));
-            Assert.Equal(1, ReadingTests.Query<int>("SELECT COUNT(*) FROM ReadingDrain"));
+            Assert.Equal(1, Phone.Query<int>("SELECT COUNT(*) FROM Session"));
+            Assert.Equal(1, Phone.Query<int>("SELECT COUNT(*) FROM ReadingDrain"));
         }
     }
 }
