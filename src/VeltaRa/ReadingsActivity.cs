@@ -241,7 +241,7 @@ namespace VeltaRa
 
         private void BwUploader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (session.Uploaded)
+            if (e.Error == null && session.Uploaded)
             {
                 Finish();
 
@@ -287,9 +287,6 @@ namespace VeltaRa
                     {
                         using (SQLiteConnection db = LocalDB.GetNewDB())
                         {
-                            session.Uploaded = true;
-                            db.Update(session);
-
                             if (session.ESessionType == eSessionType.Piezometer)
                             {
                                 var readings = db.Table<TReadingPiezo>().Where(o => o.SessionID == session.SessionID);
@@ -297,6 +294,7 @@ namespace VeltaRa
                                 foreach (var r in readings)
                                 {
                                     var rP = wcf.UploadReadingPiezo(session.SessionGUID, r.ReadingGUID, r.PiezoNumber, r.Remarks, r.ReadingDate, r.TotalLength, r.DepthToWater, r.HeightAboveSlime, Convert.ToDecimal(r.Latitude), Convert.ToDecimal(r.Longitude));
+                                    if (!rP) throw new Exception("Reading not uploaded...");
                                     r.Uploaded = true;
                                     db.Update(r);
                                 }
@@ -309,6 +307,7 @@ namespace VeltaRa
                                 foreach (var r in readings)
                                 {
                                     var rP = wcf.UploadReadingDrain(session.SessionGUID, r.ReadingGUID, r.DrainNumber, r.ReadingDate, r.DurationT, r.Remarks, Convert.ToDecimal( r.Latitude), Convert.ToDecimal(r.Longitude));
+                                    if (!rP) throw new Exception("Reading not uploaded...");
                                     r.Uploaded = true;
                                     db.Update(r);
                                 }
@@ -321,11 +320,15 @@ namespace VeltaRa
                                 foreach (var r in readings)
                                 {
                                     var rP = wcf.UploadReadingFreeboard(session.SessionGUID, r.ReadingGUID, r.FreeboardNumber, r.ReadingDate, r.ElevationDaywall, r.ElevationBasin, r.ElevationPenstock, r.Remarks, Convert.ToDecimal(r.Latitude), Convert.ToDecimal(r.Longitude));
+                                    if (!rP) throw new Exception("Reading not uploaded...");
                                     r.Uploaded = true;
                                     db.Update(r);
                                 }
                             }
 
+                            // Marked only once every reading has been received.
+                            session.Uploaded = true;
+                            db.Update(session);
                         }
                     }
                     else throw new Exception("Session not uploaded...");

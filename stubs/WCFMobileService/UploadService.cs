@@ -53,7 +53,7 @@ namespace WCFMobileService
         /// Stores a session, or a reading under its session: false for a reading whose session
         /// has not been received.
         /// </summary>
-        public bool Receive(string operation, Dictionary<string, string> values)
+        public virtual bool Receive(string operation, Dictionary<string, string> values)
         {
             Console.WriteLine(operation + " " + string.Join(" ", values.Select(v => $"{v.Key}={v.Value}")));
             var sessionGuid = Guid.Parse(values["sessionGUID"]);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -62,9 +64,25 @@ namespace VeltaRa.Tests
             await app.StopAsync();
         }
 
-        [Fact]
-        public void UploadWithNoServiceFailsAndKeepsTheSession()
+        /// <summary>
+        /// The service stand-in receiving sessions but answering false to each reading, or
+        /// dropping the call.
+        /// </summary>
+        class RefusingReadings(bool drop) : UploadService
         {
+            public override bool Receive(string operation, Dictionary<string, string> values) =>
+                operation == "UploadSession" ? base.Receive(operation, values) : drop ? throw new IOException("dropped") : false;
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData(false)]
+        [InlineData(true)]
+        public async Task UploadFailsAndKeepsTheSessionWithNoServiceOrAReadingRefusedOrDropped(bool? drop)
+        {
+            await using var app = drop is bool dropped ? new RefusingReadings(dropped).Create(port) : null;
+            if (app != null)
+                await app.StartAsync();
             var phone = ReadingTests.WithReading("Drain");
             var screen = phone.Do("menu menu_upload", "press Upload");
             Assert.StartsWith("== Session Readings ==", screen);
@@ -73,6 +91,7 @@ namespace VeltaRa.Tests
             Assert.DoesNotContain("Uploading...", screen);
             Assert.Equal(1, Phone.Query<int>("SELECT COUNT(*) FROM Session"));
             Assert.Equal(1, Phone.Query<int>("SELECT COUNT(*) FROM ReadingDrain"));
+            Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM Session WHERE Uploaded"));
         }
     }
 }
