@@ -27,5 +27,22 @@ namespace VeltaRa
             return str;
         }
         #endregion
+
+        #region TryParseNumber
+        /// <summary>
+        /// Blank text reads as 0; false when the text is no number, e.g. "1.5" for a whole number,
+        /// "." or "-".
+        /// </summary>
+        public static bool TryParseNumber(string text, out int value)
+        {
+            value = 0;
+            return string.IsNullOrWhiteSpace(text) || int.TryParse(text, out value);
+        }
+        public static bool TryParseNumber(string text, out decimal value)
+        {
+            value = 0;
+            return string.IsNullOrWhiteSpace(text) || decimal.TryParse(text, out value);
+        }
+        #endregion
     }
 }

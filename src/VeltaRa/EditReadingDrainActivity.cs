@@ -81,12 +81,16 @@ namespace VeltaRa
                     location = await Geolocation.GetLocationAsync(request);
                 }
 
-                // A null fresh fix raises here and is reported by the general catch.
-                onLocation = new Location(location.Latitude, location.Longitude);
+                // A null fresh fix keeps no position and the user is told.
+                onLocation = location == null ? null : new Location(location.Latitude, location.Longitude);
 
                 if (onLocation != null)
                 {
                     Android.Widget.Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
+                }
+                else
+                {
+                    Android.Widget.Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (FeatureNotSupportedException fnsEx)
@@ -137,10 +141,15 @@ namespace VeltaRa
                 return;
             }
 
-            // Minutes must be a whole number and seconds may have decimals; Parse throws on text
-            // it cannot read.
-            reading.DurationM = string.IsNullOrWhiteSpace(editText_DurationM.Text) ? 0 : int.Parse(editText_DurationM.Text);
-            reading.DurationS = string.IsNullOrWhiteSpace(editText_DurationS.Text) ? 0 : decimal.Parse(editText_DurationS.Text);
+            // Minutes must be a whole number and seconds may have decimals; other text is refused
+            // and the form stays open.
+            if (!Common.TryParseNumber(editText_DurationM.Text, out int durationM) || !Common.TryParseNumber(editText_DurationS.Text, out decimal durationS))
+            {
+                Toast.MakeText(this, "Minutes must be a whole number and seconds a number", ToastLength.Short).Show();
+                return;
+            }
+            reading.DurationM = durationM;
+            reading.DurationS = durationS;
             reading.Remarks = editText_Remarks.Text;
             reading.DrainNumber = editText_DrainNumber.Text;
 

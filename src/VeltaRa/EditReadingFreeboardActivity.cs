@@ -87,13 +87,17 @@ namespace VeltaRa
                     location = await Geolocation.GetLocationAsync(request);
                 }
 
-                // GetLocationAsync can also return null; that lands in the general catch and shows
-                // its message.
-                onLocation = new Location(location.Latitude, location.Longitude);
+                // GetLocationAsync can also return null; then no position is kept and the user is
+                // told.
+                onLocation = location == null ? null : new Location(location.Latitude, location.Longitude);
 
                 if (onLocation != null)
                 {
                     Android.Widget.Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
+                }
+                else
+                {
+                    Android.Widget.Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (FeatureNotSupportedException fnsEx)
@@ -149,10 +153,15 @@ namespace VeltaRa
                 return;
             }
 
-            // decimal.Parse uses the current culture and throws on text it cannot read.
-            reading.ElevationDaywall = string.IsNullOrWhiteSpace(editText_ElevationDaywall.Text) ? 0 : decimal.Parse(editText_ElevationDaywall.Text);
-            reading.ElevationBasin = string.IsNullOrWhiteSpace(editText_ElevationBasin.Text) ? 0 : decimal.Parse(editText_ElevationBasin.Text);
-            reading.ElevationPenstock = string.IsNullOrWhiteSpace(editText_ElevationPenstock.Text) ? 0 : decimal.Parse(editText_ElevationPenstock.Text);
+            // Read in the current culture; text it cannot read is refused and the form stays open.
+            if (!Common.TryParseNumber(editText_ElevationDaywall.Text, out decimal elevationDaywall) || !Common.TryParseNumber(editText_ElevationBasin.Text, out decimal elevationBasin) || !Common.TryParseNumber(editText_ElevationPenstock.Text, out decimal elevationPenstock))
+            {
+                Toast.MakeText(this, "Elevations must be numbers", ToastLength.Short).Show();
+                return;
+            }
+            reading.ElevationDaywall = elevationDaywall;
+            reading.ElevationBasin = elevationBasin;
+            reading.ElevationPenstock = elevationPenstock;
             reading.Remarks = editText_Remarks.Text;
             reading.FreeboardNumber = editText_FreeboardNumber.Text;
              

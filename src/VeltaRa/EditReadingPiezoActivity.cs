@@ -77,11 +77,15 @@ namespace VeltaRa
 
                 // Only latitude and longitude are kept; accuracy, altitude and time of the fix are
                 // dropped.
-                this.onLocation = new Location(onLocation.Latitude, onLocation.Longitude);
+                this.onLocation = onLocation == null ? null : new Location(onLocation.Latitude, onLocation.Longitude);
 
                 if (this.onLocation != null)
                 {
                     Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
+                }
+                else
+                {
+                    Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (Xamarin.Essentials.FeatureNotSupportedException)
@@ -135,11 +139,15 @@ namespace VeltaRa
                 return;
             }
 
-            // Whole numbers only: text such as "1.5" makes Int32.Parse throw, and nothing here
-            // catches it.
-            reading.DepthToWater = string.IsNullOrWhiteSpace(editText_DepthToWater.Text) ? 0 : Int32.Parse(editText_DepthToWater.Text);
-            reading.HeightAboveSlime = string.IsNullOrWhiteSpace(editText_HeightAboveSlime.Text) ? 0 : Int32.Parse(editText_HeightAboveSlime.Text);
-            reading.TotalLength = string.IsNullOrWhiteSpace(editText_TotalLength.Text) ? 0 : Int32.Parse(editText_TotalLength.Text);
+            // Whole numbers only: text such as "1.5" is refused and the form stays open.
+            if (!Common.TryParseNumber(editText_DepthToWater.Text, out int depthToWater) || !Common.TryParseNumber(editText_HeightAboveSlime.Text, out int heightAboveSlime) || !Common.TryParseNumber(editText_TotalLength.Text, out int totalLength))
+            {
+                Toast.MakeText(this, "Lengths must be whole numbers", ToastLength.Short).Show();
+                return;
+            }
+            reading.DepthToWater = depthToWater;
+            reading.HeightAboveSlime = heightAboveSlime;
+            reading.TotalLength = totalLength;
             reading.Remarks = editText_Remarks.Text;
             reading.PiezoNumber = editText_PiezoNumber.Text;
 

@@ -67,12 +67,16 @@ namespace VeltaRa
                     location = await Geolocation.GetLocationAsync(request);
                 }
 
-                var operationLocation = new Location(location.Latitude, location.Longitude);
+                var operationLocation = location == null ? null : new Location(location.Latitude, location.Longitude);
 
                 if (operationLocation != null)
                 {
                     // Shows four decimal places, e.g. "lat: -26.2041 | lng: 28.0473".
                     textView_Location.Text = @"lat: " + operationLocation.Latitude.ToString("0.0000") + @" | lng: " + operationLocation.Longitude.ToString("0.0000");
+                }
+                else
+                {
+                    Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (FeatureNotSupportedException fnsEx)

@@ -85,11 +85,15 @@ namespace VeltaRa
                     onLocation = onLocation2;
                 }
 
-                this.onLocation = new Location(onLocation.Latitude, onLocation.Longitude);
+                this.onLocation = onLocation == null ? null : new Location(onLocation.Latitude, onLocation.Longitude);
 
                 if (this.onLocation != null)
                 {
                     Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
+                }
+                else
+                {
+                    Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (Xamarin.Essentials.FeatureNotSupportedException)
@@ -120,16 +124,22 @@ namespace VeltaRa
                 return;
             }
 
+            // Minutes are whole numbers while seconds are decimal, so 2 and 15.5 are stored as 2
+            // min 15.5 s; "2.5" in minutes is refused and the form stays open.
+            if (!Common.TryParseNumber(editText_DurationM.Text, out int durationM) || !Common.TryParseNumber(editText_DurationS.Text, out decimal durationS))
+            {
+                Toast.MakeText(this, "Minutes must be a whole number and seconds a number", ToastLength.Short).Show();
+                return;
+            }
+
             TReadingDrain reading = new TReadingDrain();
             reading.ReadingGUID = Guid.NewGuid();
             reading.Uploaded = false;
 
             reading.SessionID = sessionID;
             reading.ReadingDate = readingDate;
-            // Minutes are whole numbers while seconds are decimal, so 2 and 15.5 are stored as 2
-            // min 15.5 s; "2.5" in minutes throws.
-            reading.DurationM = string.IsNullOrWhiteSpace(editText_DurationM.Text)? 0 : Int32.Parse(editText_DurationM.Text);
-            reading.DurationS = string.IsNullOrWhiteSpace(editText_DurationS.Text)? 0 : Decimal.Parse(editText_DurationS.Text);
+            reading.DurationM = durationM;
+            reading.DurationS = durationS;
             reading.Remarks = editText_Remarks.Text;
             reading.DrainNumber = editText_DrainNumber.Text;
             // Without a fix, the reading is saved with no coordinates.

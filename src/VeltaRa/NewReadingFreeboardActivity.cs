@@ -89,11 +89,15 @@ namespace VeltaRa
                     onLocation = onLocation2;
                 }
 
-                this.onLocation = new Location(onLocation.Latitude, onLocation.Longitude);
+                this.onLocation = onLocation == null ? null : new Location(onLocation.Latitude, onLocation.Longitude);
 
                 if (this.onLocation != null)
                 {
                     Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
+                }
+                else
+                {
+                    Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (Xamarin.Essentials.FeatureNotSupportedException)
@@ -124,6 +128,14 @@ namespace VeltaRa
                 return;
             }
 
+            // Elevations are read as decimals, so "12.35" keeps its fraction; non-numeric text is
+            // refused and the form stays open.
+            if (!Common.TryParseNumber(editText_ElevationDaywall.Text, out decimal elevationDaywall) || !Common.TryParseNumber(editText_ElevationBasin.Text, out decimal elevationBasin) || !Common.TryParseNumber(editText_ElevationPenstock.Text, out decimal elevationPenstock))
+            {
+                Toast.MakeText(this, "Elevations must be numbers", ToastLength.Short).Show();
+                return;
+            }
+
             TReadingFreeboard reading = new TReadingFreeboard();
             // Each new reading gets its own GUID and starts as not uploaded.
             reading.ReadingGUID = Guid.NewGuid();
@@ -131,11 +143,9 @@ namespace VeltaRa
 
             reading.SessionID = sessionID;
             reading.ReadingDate = readingDate;
-            // Elevations are parsed as decimals, so "12.35" keeps its fraction; non-numeric text
-            // throws.
-            reading.ElevationDaywall = string.IsNullOrWhiteSpace(editText_ElevationDaywall.Text) ? 0 : decimal.Parse(editText_ElevationDaywall.Text);
-            reading.ElevationBasin = string.IsNullOrWhiteSpace(editText_ElevationBasin.Text) ? 0 : decimal.Parse(editText_ElevationBasin.Text);
-            reading.ElevationPenstock = string.IsNullOrWhiteSpace(editText_ElevationPenstock.Text) ? 0 : decimal.Parse(editText_ElevationPenstock.Text);
+            reading.ElevationDaywall = elevationDaywall;
+            reading.ElevationBasin = elevationBasin;
+            reading.ElevationPenstock = elevationPenstock;
             reading.Remarks = editText_Remarks.Text;
             reading.FreeboardNumber = editText_FreeboardNumber.Text;
             // Location is optional; if the lookup has not finished or failed, the reading is saved

@@ -87,11 +87,15 @@ namespace VeltaRa
                     onLocation = onLocation2;
                 }
 
-                this.onLocation = new Location(onLocation.Latitude, onLocation.Longitude);
+                this.onLocation = onLocation == null ? null : new Location(onLocation.Latitude, onLocation.Longitude);
 
                 if (this.onLocation != null)
                 {
                     Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
+                }
+                else
+                {
+                    Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
             catch (Xamarin.Essentials.FeatureNotSupportedException)
@@ -122,6 +126,14 @@ namespace VeltaRa
                 return;
             }
 
+            // Measurements are whole numbers; decimal or non-numeric text is refused and the form
+            // stays open.
+            if (!Common.TryParseNumber(editText_DepthToWater.Text, out int depthToWater) || !Common.TryParseNumber(editText_HeightAboveSlime.Text, out int heightAboveSlime) || !Common.TryParseNumber(editText_TotalLength.Text, out int totalLength))
+            {
+                Toast.MakeText(this, "Lengths must be whole numbers", ToastLength.Short).Show();
+                return;
+            }
+
             TReadingPiezo reading = new TReadingPiezo();
             // A new GUID per reading, marked not uploaded.
             reading.ReadingGUID = Guid.NewGuid();
@@ -129,11 +141,9 @@ namespace VeltaRa
 
             reading.SessionID = sessionID;
             reading.ReadingDate = readingDate;
-            // Measurements must be whole numbers; decimal or non-numeric text makes Int32.Parse
-            // throw.
-            reading.DepthToWater = string.IsNullOrWhiteSpace(editText_DepthToWater.Text) ? 0 : Int32.Parse(editText_DepthToWater.Text);
-            reading.HeightAboveSlime = string.IsNullOrWhiteSpace(editText_HeightAboveSlime.Text) ? 0 : Int32.Parse(editText_HeightAboveSlime.Text);
-            reading.TotalLength = string.IsNullOrWhiteSpace(editText_TotalLength.Text) ? 0 : Int32.Parse(editText_TotalLength.Text);
+            reading.DepthToWater = depthToWater;
+            reading.HeightAboveSlime = heightAboveSlime;
+            reading.TotalLength = totalLength;
             reading.Remarks = editText_Remarks.Text;
             reading.PiezoNumber = editText_PiezoNumber.Text;
 

@@ -27,16 +27,19 @@ namespace VeltaRa.Tests
         }
 
         [Theory]
-        [InlineData("Piezometer", "Piezo Number Required", "\"P-7\"|\"TL: 12,345 mm\"|\"DTW: 2,500 mm\"|\"HAS: 300 mm\"", "\"TL:  mm\"|\"DTW:  mm\"")]
-        [InlineData("Drain", "Drain Number Required", "\"D-1\"|\"D: 2m 15.50s\"", "\"D: 0m 0.00s\"")]
-        [InlineData("Freeboard", "Freeboard Number Required", "\"F-3\"|\"D: 12.50 B: 10.00 P: 9.75\"", "\"D: 0.00 B: 0.00 P: 0.00\"")]
-        public void NewReadingNeedsANumberSavesBlanksAsZeroAndStoresThePosition(string type, string required, string listed, string blanks)
+        [InlineData("Piezometer", "Piezo Number Required", "\"P-7\"|\"TL: 12,345 mm\"|\"DTW: 2,500 mm\"|\"HAS: 300 mm\"", "\"TL:  mm\"|\"DTW:  mm\"", "type editText_DepthToWater 2.5|Lengths must be whole numbers")]
+        [InlineData("Drain", "Drain Number Required", "\"D-1\"|\"D: 2m 15.50s\"", "\"D: 0m 0.00s\"", "type editText_DurationS .|Minutes must be a whole number and seconds a number")]
+        [InlineData("Freeboard", "Freeboard Number Required", "\"F-3\"|\"D: 12.50 B: 10.00 P: 9.75\"", "\"D: 0.00 B: 0.00 P: 0.00\"", "type editText_ElevationBasin -|Elevations must be numbers")]
+        public void NewReadingNeedsANumberSavesBlanksAsZeroAndStoresThePosition(string type, string required, string listed, string blanks, string invalid)
         {
             var phone = new Phone();
             phone.NewSession("Acme", "Pit 4", type);
             var screen = phone.Do("tap buttonNewReading", "tap button_Save");
             Assert.StartsWith($"== New Reading ({types[type].Form}) ==", screen);
             Assert.Contains("toast: " + required, screen);
+            screen = phone.Do(types[type].Fill[0], invalid.Split('|')[0], "tap button_Save");
+            Assert.StartsWith($"== New Reading ({types[type].Form}) ==", screen);
+            Assert.Contains("toast: " + invalid.Split('|')[1], screen);
             Assert.Equal(0, Phone.Query<int>("SELECT COUNT(*) FROM " + types[type].Table));
 
             screen = phone.Do(types[type].Fill);
@@ -54,16 +57,20 @@ namespace VeltaRa.Tests
         }
 
         [Theory]
-        [InlineData("Piezometer", "EditText editText_TotalLength: \"12345\"", "Piezo Number Required", "type editText_PiezoNumber P-8|type editText_DepthToWater 2600", "\"P-8\"|\"DTW: 2,600 mm\"")]
-        [InlineData("Drain", "EditText editText_DurationS: \"15.5\"", "Drain Number Required", "type editText_DrainNumber D-2|type editText_DurationM 3", "\"D-2\"|\"D: 3m 15.50s\"")]
-        [InlineData("Freeboard", "EditText editText_ElevationPenstock: \"9.75\"", "Peg Number Required", "type editText_FreeboardNumber F-4|type editText_ElevationBasin 11", "\"F-4\"|\"D: 12.50 B: 11.00 P: 9.75\"")]
-        public void EditReadingSavesChangesAndDeletesOnConfirm(string type, string loaded, string required, string edits, string listed)
+        [InlineData("Piezometer", "EditText editText_TotalLength: \"12345\"", "Piezo Number Required", "type editText_PiezoNumber P-8|type editText_DepthToWater 2600", "\"P-8\"|\"DTW: 2,600 mm\"", "type editText_DepthToWater 1.5|Lengths must be whole numbers")]
+        [InlineData("Drain", "EditText editText_DurationS: \"15.5\"", "Drain Number Required", "type editText_DrainNumber D-2|type editText_DurationM 3", "\"D-2\"|\"D: 3m 15.50s\"", "type editText_DurationM 2.5|Minutes must be a whole number and seconds a number")]
+        [InlineData("Freeboard", "EditText editText_ElevationPenstock: \"9.75\"", "Peg Number Required", "type editText_FreeboardNumber F-4|type editText_ElevationBasin 11", "\"F-4\"|\"D: 12.50 B: 11.00 P: 9.75\"", "type editText_ElevationBasin 1.2.3|Elevations must be numbers")]
+        public void EditReadingSavesChangesAndDeletesOnConfirm(string type, string loaded, string required, string edits, string listed, string invalid)
         {
             var phone = WithReading(type);
             var screen = phone.Do("tap linearLayout_Main 3");
             Assert.StartsWith($"== Edit Reading ({types[type].Form}) ==", screen);
             Assert.Contains("TextView textView_ClientName: \"Acme\"", screen);
             Assert.Contains(loaded, screen);
+
+            screen = phone.Do(invalid.Split('|')[0], "tap button_Save");
+            Assert.StartsWith("== Edit Reading", screen);
+            Assert.Contains("toast: " + invalid.Split('|')[1], screen);
 
             screen = phone.Do("type " + types[type].Number, "tap button_Save");
             Assert.Contains("toast: " + required, screen);

@@ -20,7 +20,7 @@ namespace VeltaRa.Tests
             var screen = new Phone(gps: false).Screen;
             Assert.StartsWith("== Home ==", screen);
             Assert.Contains("TextView textView_Location: \"\"", screen);
-            Assert.Contains("toast: Object reference not set to an instance of an object.", screen);
+            Assert.Contains("toast: Unable to get location", screen);
         }
 
         [Fact]
