@@ -37,7 +37,7 @@ namespace VeltaRa
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
             SetContentView(Resource.Layout.activity_newreadingpiezo);
-            BaseInit(2131492864, "Edit Reading (Piezo)");
+            BaseInit(Resource.Menu.menu_reading, "Edit Reading (Piezo)");
 
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             editText_PiezoNumber = FindViewById<EditText>(Resource.Id.editText_PiezoNumber);
@@ -171,8 +171,7 @@ namespace VeltaRa
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
             int id = item.ItemId;
-            // Menu item id for delete, written as a raw resource number.
-            if (id == 2131230845)
+            if (id == Resource.Id.menu_delete)
             {
                 ConfirmDelete();
             }

@@ -35,8 +35,8 @@ namespace VeltaRa
             base.OnCreate(savedInstanceState);
              Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
-             SetContentView(2131427359);
-             BaseInit(2131492866, "Edit Session");
+             SetContentView(Resource.Layout.activity_editsession);
+             BaseInit(Resource.Menu.no_menu, "Edit Session");
 
              radioGroup_SessionType = FindViewById<RadioGroup>(Resource.Id.radioGroup_SessionType);
              textView_Type = FindViewById<TextView>(Resource.Id.textView_Type);

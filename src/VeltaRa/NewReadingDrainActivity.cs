@@ -37,7 +37,7 @@ namespace VeltaRa
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
             SetContentView(Resource.Layout.activity_newreadingdrain);
-            BaseInit(2131492866, "New Reading (Drain)");
+            BaseInit(Resource.Menu.no_menu, "New Reading (Drain)");
 
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             editText_DrainNumber = FindViewById<EditText>(Resource.Id.editText_DrainNumber);

@@ -38,7 +38,7 @@ namespace VeltaRa
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
             SetContentView(Resource.Layout.activity_newreadingfreeboard);
-            BaseInit(2131492866, "New Reading (Freeboard)");
+            BaseInit(Resource.Menu.no_menu, "New Reading (Freeboard)");
 
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             editText_FreeboardNumber = FindViewById<EditText>(Resource.Id.editText_FreeboardNumber);

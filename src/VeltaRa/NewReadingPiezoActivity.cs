@@ -38,7 +38,7 @@ namespace VeltaRa
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
             SetContentView(Resource.Layout.activity_newreadingpiezo);
-            BaseInit(2131492866, "New Reading (Piezo)");
+            BaseInit(Resource.Menu.no_menu, "New Reading (Piezo)");
             
             linearLayout_Main = FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);
             editText_PiezoNumber = FindViewById<EditText>(Resource.Id.editText_PiezoNumber);
