@@ -15,16 +15,14 @@ namespace VeltaRa
         /// </summary>
         public static string GetLengthText(int fromValue, string unitStr)
         {
-            var str = string.Format("{0} {1}", fromValue.ToString("#,#"), unitStr);
-            return str;
+            return string.Format("{0} {1}", fromValue.ToString("#,#"), unitStr);
         }
         /// <summary>
         /// Seconds always show two decimals, e.g. 3 and 7.5m give "3m 7.50s".
         /// </summary>
         public static string GetDurationText(int minutes, decimal seconds)
         {
-            var str = string.Format("{0}m {1}s", minutes.ToString(), seconds.ToString("0.00"));
-            return str;
+            return string.Format("{0}m {1}s", minutes.ToString(), seconds.ToString("0.00"));
         }
         #endregion
 

@@ -26,7 +26,7 @@ namespace VeltaRa
             tVInfo03.Text = session.SessionType.ToString();
             tVInfo01.Text = session.ClientName;
             tVInfo02.Text = session.SiteName;
-            tVTitleType.Text = session.SessionDate.ToString("dd MMM yyyy"); ;
+            tVTitleType.Text = session.SessionDate.ToString("dd MMM yyyy");
             // Overwrites the text set from SessionType above, so SesstionTypeString is what is
             // shown.
             tVInfo03.Text = session.SesstionTypeString;

@@ -80,18 +80,17 @@ namespace VeltaRa
             {
                 // The cached fix is tried first because it returns quickly; a fresh fix at best
                 // accuracy is requested only when there is none.
-                var onLocation = await Geolocation.GetLastKnownLocationAsync();
+                var location = await Geolocation.GetLastKnownLocationAsync();
 
-                if (onLocation == null)
+                if (location == null)
                 {
                     GeolocationRequest request = new GeolocationRequest(GeolocationAccuracy.Best);
-                    var onLocation2 = await Geolocation.GetLocationAsync(request);
-                    onLocation = onLocation2;
+                    location = await Geolocation.GetLocationAsync(request);
                 }
 
-                this.onLocation = onLocation == null ? null : new Location(onLocation.Latitude, onLocation.Longitude);
+                onLocation = location == null ? null : new Location(location.Latitude, location.Longitude);
 
-                if (this.onLocation != null)
+                if (onLocation != null)
                 {
                     Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
                 }

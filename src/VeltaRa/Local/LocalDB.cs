@@ -16,8 +16,7 @@ namespace VeltaRa.Local
         /// </summary>
         public static SQLiteConnection GetNewDB()
         {
-            SQLiteConnection NewDB = new SQLiteConnection(DBPath); // creates the database name NewDBif not already exists
-            return NewDB; // automatically opens the database connection if its not already open.
+            return new SQLiteConnection(DBPath); // creates the database file if not already there, and opens the connection.
         }
 
         public static void Init()
