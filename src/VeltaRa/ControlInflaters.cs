@@ -27,9 +27,9 @@ namespace VeltaRa
             tVInfo01.Text = session.ClientName;
             tVInfo02.Text = session.SiteName;
             tVTitleType.Text = session.SessionDate.ToString("dd MMM yyyy");
-            // Overwrites the text set from SessionType above, so SesstionTypeString is what is
+            // Overwrites the text set from SessionType above, so SessionTypeString is what is
             // shown.
-            tVInfo03.Text = session.SesstionTypeString;
+            tVInfo03.Text = session.SessionTypeString;
 
 
             var linearLayoutTag = view.FindViewById<LinearLayout>(Resource.Id.linearLayout_Main);

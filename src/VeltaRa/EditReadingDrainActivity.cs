@@ -119,8 +119,8 @@ namespace VeltaRa
                 // throws.
                 var session = db.Table<TSession>().FirstOrDefault(o => o.SessionID == reading.SessionID);
 
-                var listItemReadingPiezo = ControlInflaters.ListItem_Session(LayoutInflater, session);
-                linearLayout_Main.AddView(listItemReadingPiezo);
+                var listItemSession = ControlInflaters.ListItem_Session(LayoutInflater, session);
+                linearLayout_Main.AddView(listItemSession);
 
                 editText_DrainNumber.Text = reading.DrainNumber;
                 editText_DurationM.Text = reading.DurationM.ToString();

@@ -130,8 +130,8 @@ namespace VeltaRa
                 // reading.SessionID then throws.
                 var session = db.Table<TSession>().FirstOrDefault(o => o.SessionID == reading.SessionID);
 
-                var listItemReadingPiezo = ControlInflaters.ListItem_Session(LayoutInflater, session);
-                linearLayout_Main.AddView(listItemReadingPiezo);
+                var listItemSession = ControlInflaters.ListItem_Session(LayoutInflater, session);
+                linearLayout_Main.AddView(listItemSession);
 
                 editText_FreeboardNumber.Text = reading.FreeboardNumber;
                 editText_ElevationDaywall.Text = reading.ElevationDaywall.ToString();

@@ -24,7 +24,7 @@ namespace VeltaRa.Local
         public DateTime SessionDate { get; set; }
 
         [Ignore]
-        public string SesstionTypeString
+        public string SessionTypeString
         {
             get
             {
