@@ -66,17 +66,16 @@ namespace VeltaRa
                 textView_SessionDate.Text = session.SessionDate.ToString("dd MMM yyyy");
                 editText_SiteName.Text = session.SiteName;
 
-                // Session types are 0 piezo, 1 drain, 2 freeboard; any other stored value is shown
-                // as piezo.
-                if (session.SessionType == 0) //Piezo
+                // An unknown stored session type is shown as piezo.
+                if (session.ESessionType == eSessionType.Piezometer)
                 {
                     radioButton_Piezometer.Checked = true;
                 }
-                else if (session.SessionType == 1) //Drain
+                else if (session.ESessionType == eSessionType.Drain)
                 {
                     radioButton_Drain.Checked = true;
                 }
-                else if (session.SessionType == 2) //Freeboard
+                else if (session.ESessionType == eSessionType.Freeboard)
                 {
                     radioButton_Freeboard.Checked = true;
                 }
@@ -123,23 +122,23 @@ namespace VeltaRa
             
             session.ClientName = editText_ClientName.Text;
             session.SiteName = editText_SiteName.Text;
-            // The same 0, 1, 2 mapping as LoadSession; with no button checked the type falls back
-            // to 0, so an unknown stored type becomes piezo on save.
+            // The same mapping as LoadSession; with no button checked the type falls back to
+            // piezo, so an unknown stored type becomes piezo on save.
             if (radioButton_Piezometer.Checked)
             {
-                session.SessionType = 0;
+                session.ESessionType = eSessionType.Piezometer;
             }
             else if (radioButton_Drain.Checked)
             {
-                session.SessionType = 1;
+                session.ESessionType = eSessionType.Drain;
             }
             else if (radioButton_Freeboard.Checked)
             {
-                session.SessionType = 2;
+                session.ESessionType = eSessionType.Freeboard;
             }
             else
             {
-                session.SessionType = 0;
+                session.ESessionType = eSessionType.Piezometer;
             }
 
 

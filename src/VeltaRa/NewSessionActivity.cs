@@ -79,10 +79,10 @@ namespace VeltaRa
             ts.ClientName = editText_ClientName.Text;
             ts.SiteName = editText_SiteName.Text;
             ts.SessionDate = sessionDate;
-            if (radioButton_Piezometer.Checked) ts.SessionType = (int)eSessionType.Piezometer;
-            else if (radioButton_Drain.Checked) ts.SessionType = (int)eSessionType.Drain;
-            else if (radioButton_Freeboard.Checked) ts.SessionType = (int)eSessionType.Freeboard;
-            else ts.SessionType = (int)eSessionType.Piezometer;
+            if (radioButton_Piezometer.Checked) ts.ESessionType = eSessionType.Piezometer;
+            else if (radioButton_Drain.Checked) ts.ESessionType = eSessionType.Drain;
+            else if (radioButton_Freeboard.Checked) ts.ESessionType = eSessionType.Freeboard;
+            else ts.ESessionType = eSessionType.Piezometer;
 
             using (SQLiteConnection db = LocalDB.GetNewDB())
             {

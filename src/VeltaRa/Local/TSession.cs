@@ -28,13 +28,13 @@ namespace VeltaRa.Local
         {
             get
             {
-                switch (SessionType)
+                switch (ESessionType)
                 {
-                    case 0:
+                    case eSessionType.Piezometer:
                         return "Piezometer";
-                    case 1:
+                    case eSessionType.Drain:
                         return "Drain";
-                    case 2:
+                    case eSessionType.Freeboard:
                         return "Freeboard";
                     // An unknown value reads as "Piezometer" here, but ESessionType returns it as
                     // an undefined enum value.
