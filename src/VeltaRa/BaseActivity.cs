@@ -50,7 +50,7 @@ namespace VeltaRa
         /// </summary>
         public void BaseInit(int? menuResourceID, string actionBarTitle)
         {
-            // A null menu ID keeps the current MenuResourceID, which starts as menu_default.
+            // A null menu ID keeps the current MenuResourceID, which starts as no_menu.
             if (menuResourceID.HasValue)
                 MenuResourceID = menuResourceID.Value;
 

@@ -293,8 +293,8 @@ namespace VeltaRa
 
                                 foreach (var r in readings)
                                 {
-                                    var rP = wcf.UploadReadingPiezo(session.SessionGUID, r.ReadingGUID, r.PiezoNumber, r.Remarks, r.ReadingDate, r.TotalLength, r.DepthToWater, r.HeightAboveSlime, Convert.ToDecimal(r.Latitude), Convert.ToDecimal(r.Longitude));
-                                    if (!rP) throw new Exception("Reading not uploaded...");
+                                    var rReading = wcf.UploadReadingPiezo(session.SessionGUID, r.ReadingGUID, r.PiezoNumber, r.Remarks, r.ReadingDate, r.TotalLength, r.DepthToWater, r.HeightAboveSlime, Convert.ToDecimal(r.Latitude), Convert.ToDecimal(r.Longitude));
+                                    if (!rReading) throw new Exception("Reading not uploaded...");
                                     r.Uploaded = true;
                                     db.Update(r);
                                 }
@@ -306,8 +306,8 @@ namespace VeltaRa
 
                                 foreach (var r in readings)
                                 {
-                                    var rP = wcf.UploadReadingDrain(session.SessionGUID, r.ReadingGUID, r.DrainNumber, r.ReadingDate, r.DurationT, r.Remarks, Convert.ToDecimal( r.Latitude), Convert.ToDecimal(r.Longitude));
-                                    if (!rP) throw new Exception("Reading not uploaded...");
+                                    var rReading = wcf.UploadReadingDrain(session.SessionGUID, r.ReadingGUID, r.DrainNumber, r.ReadingDate, r.DurationT, r.Remarks, Convert.ToDecimal( r.Latitude), Convert.ToDecimal(r.Longitude));
+                                    if (!rReading) throw new Exception("Reading not uploaded...");
                                     r.Uploaded = true;
                                     db.Update(r);
                                 }
@@ -319,8 +319,8 @@ namespace VeltaRa
 
                                 foreach (var r in readings)
                                 {
-                                    var rP = wcf.UploadReadingFreeboard(session.SessionGUID, r.ReadingGUID, r.FreeboardNumber, r.ReadingDate, r.ElevationDaywall, r.ElevationBasin, r.ElevationPenstock, r.Remarks, Convert.ToDecimal(r.Latitude), Convert.ToDecimal(r.Longitude));
-                                    if (!rP) throw new Exception("Reading not uploaded...");
+                                    var rReading = wcf.UploadReadingFreeboard(session.SessionGUID, r.ReadingGUID, r.FreeboardNumber, r.ReadingDate, r.ElevationDaywall, r.ElevationBasin, r.ElevationPenstock, r.Remarks, Convert.ToDecimal(r.Latitude), Convert.ToDecimal(r.Longitude));
+                                    if (!rReading) throw new Exception("Reading not uploaded...");
                                     r.Uploaded = true;
                                     db.Update(r);
                                 }
