@@ -79,12 +79,12 @@ namespace VeltaRa
                     Toast.MakeText(this, "Unable to get location", ToastLength.Long).Show();
                 }
             }
-            catch (FeatureNotSupportedException fnsEx)
+            catch (FeatureNotSupportedException)
             {
                 // Handle not supported on device exception
                 Toast.MakeText(this, "Function not supported", ToastLength.Long).Show();
             }
-            catch (PermissionException pEx)
+            catch (PermissionException)
             {
                 // Handle permission exception
                 Toast.MakeText(this, "Location permission not granted", ToastLength.Long).Show();
